@@ -1,0 +1,8 @@
+namespace EASE.DLLInterfaces.SoundSource
+{
+    public interface IBaseSoundSource
+    {
+    }
+
+    public enum ChangedStatus { InProgress, Finished }
+}
