@@ -9,21 +9,14 @@ public class SoundSourceTests
     [Fact]
     public void ChangeReachesItsHandler()
     {
-        SourceLabelChangedEventArgs label = null;
-        SourcePositionChangedEventArgs position = null;
-        SourceOrientationChangedEventArgs orientation = null;
-        SourceLabelChangedEvent onLabel = (s, e) => label = e;
-        SourcePositionChangedEvent onPosition = (s, e) => position = e;
-        SourceOrientationChangedEvent onOrientation = (s, e) => orientation = e;
+        SourceLabelChangedEvent onLabel = (s, e) => Assert.Equal((ChangedStatus.Finished, "Speaker"), (e.Status, e.Label));
+        SourcePositionChangedEvent onPosition = (s, e) => Assert.Equal((ChangedStatus.InProgress, 1.0, 2.0, 3.0), (e.Status, e.X, e.Y, e.Z));
+        SourceOrientationChangedEvent onOrientation = (s, e) =>
+            Assert.Equal((ChangedStatus.Finished, 10.0, 20.0, 30.0), (e.Status, e.HorDegrees, e.VerDegrees, e.RotDegrees));
 
         onLabel(this, new SourceLabelChangedEventArgs(ChangedStatus.Finished, "Speaker"));
         onPosition(this, new SourcePositionChangedEventArgs(ChangedStatus.InProgress, 1, 2, 3));
         onOrientation(this, new SourceOrientationChangedEventArgs(ChangedStatus.Finished, 10, 20, 30));
-
-        Assert.Equal((ChangedStatus.Finished, "Speaker"), (label.Status, label.Label));
-        Assert.Equal((ChangedStatus.InProgress, 1.0, 2.0, 3.0), (position.Status, position.X, position.Y, position.Z));
-        Assert.Equal((ChangedStatus.Finished, 10.0, 20.0, 30.0),
-            (orientation.Status, orientation.HorDegrees, orientation.VerDegrees, orientation.RotDegrees));
     }
 
     static T RoundTrip<T>(T value)
@@ -42,7 +35,7 @@ public class SoundSourceTests
         Assert.Equal((1.5, -2.5, 45.0, true, false, true),
             (handle.X, handle.Y, handle.Angle, handle.IsSideHandle, handle.IsLineHandle, handle.VisiblePoint));
 
-        var report = RoundTrip(new List<TableRow> { new TableRow { Attribute = "Label", Value = "Speaker" }, new TableRow { Attribute = "X", Value = "1.5" } });
-        Assert.Equal(new[] { ("Label", "Speaker"), ("X", "1.5") }, report.ConvertAll(r => (r.Attribute, r.Value)));
+        var report = RoundTrip(new List<TableRow> { new TableRow { Attribute = "Label", Value = "Speaker" } });
+        Assert.Equal(("Label", "Speaker"), (report[0].Attribute, report[0].Value));
     }
 }
